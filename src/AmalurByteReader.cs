@@ -9,13 +9,11 @@ namespace KingdomsofAmalurReckoningSaveEditer
     {
         public int getAttHeadByWeaponNameIndex(int index)
         {
-            int left = 0;
             // Steps back 24 bytes from the name, then skips every earlier 8-byte group whose first
             // checked byte is 0xFF.
             index = index - 24; //1A 00 武器名长度 8位
             while (BtList[index] == 255)
             {
-                left++;
                 index = index - 8;
             }
             // Three bytes further back lands on the byte that holds the attribute count.
